@@ -1,0 +1,77 @@
+using UnityEngine;
+
+public class Mission06 : MonoBehaviour {
+
+	public static GameObject currentCheckpoint;
+
+	public GameObject currentCheckpointActive;
+
+	public GameObject[] checkpoints;
+
+	private BoxCollider activeCheckpointCollider;
+	private Transform activeCheckpointTransform;
+
+	public int totalCheckpoints;
+
+
+	public GameObject terrain;
+	private GameObject terrainCurrent;
+
+	public GameObject checkpointPrefabs;
+	private GameObject checkpointPrefabCurrent;
+
+
+	//a look at reference
+	public GameObject lookAt;
+	
+	void Start () {
+		if(PlayerPrefs.GetInt("MissionActive06") == 1) {
+			lookAt = GameObject.FindGameObjectWithTag ("LookAtCheckpoint");
+
+			terrainCurrent = (GameObject)Instantiate (terrain, new Vector3 (2326.318f, 1101.328f, 3812.096f), Quaternion.Euler(270, 0, 0));
+
+			currentCheckpoint = GameObject.FindGameObjectWithTag ("currentCheckpoint");
+			activeCheckpointCollider = checkpoints[0].GetComponent<BoxCollider>();
+			activeCheckpointTransform = checkpoints[0].GetComponent<Transform>();
+			lookAt.transform.LookAt(activeCheckpointTransform, Vector3.up);
+			MissionsGUI.AllowedTime = 130;
+
+			currentCheckpointActive = (GameObject)Instantiate (currentCheckpoint, new Vector3 (checkpoints[0].transform.position.x, checkpoints[0].transform.position.y+100, checkpoints[0].transform.position.z), Quaternion.identity);
+		}
+	}
+	
+	void Update () {
+
+		if(MissionsGUI.missionFailed != 1 && PlayerPrefs.GetInt("MissionActive06") == 1) {
+			if(CheckpointCollision.CheckpointIndex < totalCheckpoints) {
+				activeCheckpointCollider = checkpoints[CheckpointCollision.CheckpointIndex].GetComponent<BoxCollider>();
+				currentCheckpointActive.transform.position = new Vector3 (checkpoints[CheckpointCollision.CheckpointIndex].transform.position.x, checkpoints[CheckpointCollision.CheckpointIndex].transform.position.y+200, checkpoints[CheckpointCollision.CheckpointIndex].transform.position.z);
+
+				activeCheckpointTransform = checkpoints[CheckpointCollision.CheckpointIndex].GetComponent<Transform>();
+				lookAt.transform.LookAt(activeCheckpointTransform, Vector3.up);
+			}
+
+			else if(CheckpointCollision.CheckpointIndex == totalCheckpoints ) {
+				if(currentCheckpointActive) {
+					Destroy(currentCheckpointActive);
+				}
+			}
+
+			if(activeCheckpointCollider) {
+				activeCheckpointCollider.enabled = true;
+			}
+
+		}
+	}
+
+	//updates the GUI for the player.
+	public static void UpdateGUI() {
+		if(PlayerPrefs.GetInt("MissionActive06") == 1) {
+			if(CheckpointCollision.CheckpointIndex == 8) {
+				MissionsGUI.missionComplete = true;
+				MissionsGUI.DisplayMission("Mission Complete", 3f);
+				PlayerPrefs.SetInt("MissionComplete06",1);
+			}
+		}
+	}
+}

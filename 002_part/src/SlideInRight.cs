@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class SlideInRight : MonoBehaviour
+{
+	public virtual void Awake()
+	{
+		targetPos = transform.position;
+		Vector3 position = transform.position;
+		position.x = 2;
+		transform.position = position;
+	}
+
+	public virtual void Update()
+	{
+		float newX = Mathf.Lerp(transform.position.x, targetPos.x, 10 * Time.deltaTime);
+		Vector3 position = transform.position;
+		position.x = newX;
+		transform.position = position;
+	}
+
+	public virtual void ShowTitle(object aircraftIndex)
+	{
+		Vector3 position = transform.position;
+		position.x = 2;
+		transform.position = position;
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public SlideInRight()
+	{
+	}
+
+	public UnityEngine.Vector3 targetPos;
+}
