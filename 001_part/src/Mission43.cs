@@ -61,6 +61,7 @@ public class Mission43 : MonoBehaviour
             {
                 if (CheckpointCollision.missionComplete)
                 {
+                    MissionsGUI.missionComplete = true;
                     MissionsGUI.DisplayMission("Mission Complete", 3);
                     PlayerPrefs.SetInt("MissionComplete43", 1);
                 }

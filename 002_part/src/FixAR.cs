@@ -40,14 +40,16 @@ public class FixAR : MonoBehaviour
 			inset.height = pulseHeight;
 			gameObject.guiTexture.pixelInset = inset;
 		}
+		else
+		{
+			inset = gameObject.guiTexture.pixelInset;
+			inset.width = texturePixelWidth * uniformScale;
+			gameObject.guiTexture.pixelInset = inset;
 
-		inset = gameObject.guiTexture.pixelInset;
-		inset.width = texturePixelWidth * uniformScale;
-		gameObject.guiTexture.pixelInset = inset;
-
-		inset = gameObject.guiTexture.pixelInset;
-		inset.height = texturePixelHeight * uniformScale;
-		gameObject.guiTexture.pixelInset = inset;
+			inset = gameObject.guiTexture.pixelInset;
+			inset.height = texturePixelHeight * uniformScale;
+			gameObject.guiTexture.pixelInset = inset;
+		}
 
 		float posX = Screen.width * positionONScreenX - gameObject.guiTexture.pixelInset.width * positionONScreenX;
 		inset = gameObject.guiTexture.pixelInset;

@@ -51,15 +51,15 @@ public class WarehouseTouchController : MonoBehaviour
 
     public virtual void Start()
     {
-        // Ticks are cleared first because the checks only ever switch ticks on; the checks here
-        // see aircraftIndex as it stands before the reset below.
+        // Ticks are cleared first because the checks only ever switch ticks on; aircraftIndex is
+        // static, so it is reset before the checks, which then show aircraft 0's ticks.
+        aircraftIndex = 0;
         DeactivateTicks();
         checkTicksAircraft0();
         checkTicksAircraft1();
         checkTicksAircraft2();
         checkTicksAircraft3();
         checkTicksAircraft4();
-        aircraftIndex = 0;
         Touchable = 1;
         // Starts hidden to match aircraft 0, whose check never shows the padlock.
         padlock.active = false;
@@ -222,9 +222,9 @@ public class WarehouseTouchController : MonoBehaviour
 
             if (PlayerPrefs.GetInt("MissionComplete01") == 1)
             {
-                // Keys are MissionComplete plus the aircraft number and the mission number, so
-                // aircraft 3 mission 5 reads MissionComplete35; a tick shows only for a stored 1,
-                // and a missing key reads as 0.
+                // Keys are the ones the missions save: aircraft 0 and 1 read MissionComplete01 to
+                // 06, 2 and 3 read 21 to 26, and 4 reads 41 to 46; a tick shows only for a stored
+                // 1, and a missing key reads as 0.
                 missionTick1.active = true;
 
             }
@@ -283,49 +283,49 @@ public class WarehouseTouchController : MonoBehaviour
                 padlock.active = true;
             }
 
-            //MissionComplete11
+            //MissionComplete01
 
-            if (PlayerPrefs.GetInt("MissionComplete11") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete01") == 1)
             {
                 missionTick1.active = true;
 
             }
 
-            //MissionComplete12
+            //MissionComplete02
 
-            if (PlayerPrefs.GetInt("MissionComplete12") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete02") == 1)
             {
                 missionTick2.active = true;
 
             }
 
-            //MissionComplete13
+            //MissionComplete03
 
-            if (PlayerPrefs.GetInt("MissionComplete13") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete03") == 1)
             {
                 missionTick3.active = true;
 
             }
 
-            //MissionComplete14
+            //MissionComplete04
 
-            if (PlayerPrefs.GetInt("MissionComplete14") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete04") == 1)
             {
                 missionTick4.active = true;
 
             }
 
-            //MissionComplete15
+            //MissionComplete05
 
-            if (PlayerPrefs.GetInt("MissionComplete15") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete05") == 1)
             {
                 missionTick5.active = true;
 
             }
 
-            //MissionComplete16
+            //MissionComplete06
 
-            if (PlayerPrefs.GetInt("MissionComplete16") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete06") == 1)
             {
                 missionTick6.active = true;
 
@@ -400,49 +400,49 @@ public class WarehouseTouchController : MonoBehaviour
             {
                 padlock.active = true;
             }
-            //MissionComplete31
+            //MissionComplete21
 
-            if (PlayerPrefs.GetInt("MissionComplete31") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete21") == 1)
             {
                 missionTick1.active = true;
 
             }
 
-            //MissionComplete32
+            //MissionComplete22
 
-            if (PlayerPrefs.GetInt("MissionComplete32") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete22") == 1)
             {
                 missionTick2.active = true;
 
             }
 
-            //MissionComplete33
+            //MissionComplete23
 
-            if (PlayerPrefs.GetInt("MissionComplete33") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete23") == 1)
             {
                 missionTick3.active = true;
 
             }
 
-            //MissionComplete34
+            //MissionComplete24
 
-            if (PlayerPrefs.GetInt("MissionComplete34") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete24") == 1)
             {
                 missionTick4.active = true;
 
             }
 
-            //MissionComplete35
+            //MissionComplete25
 
-            if (PlayerPrefs.GetInt("MissionComplete35") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete25") == 1)
             {
                 missionTick5.active = true;
 
             }
 
-            //MissionComplete36
+            //MissionComplete26
 
-            if (PlayerPrefs.GetInt("MissionComplete36") == 1)
+            if (PlayerPrefs.GetInt("MissionComplete26") == 1)
             {
                 missionTick6.active = true;
 

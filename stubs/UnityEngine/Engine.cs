@@ -54,20 +54,13 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start for scripts not yet started, Update, the coroutines, LateUpdate and
-		/// OnPreRender; then destroyed objects go, and a level asked for is loaded.
+		/// OnPreRender; then destroyed objects go, and a level asked for is loaded and started.
 		/// </summary>
 		public static void Frame()
 		{
 			Time.time = (float)(frame * (double)frameTime);
 			Time.deltaTime = frameTime;
-			foreach (MonoBehaviour behaviour in Running())
-			{
-				if (!behaviour.started)
-				{
-					behaviour.started = true;
-					Send(behaviour, "Start");
-				}
-			}
+			StartAll();
 			Call("Update");
 			foreach (Routine routine in routines.ToArray())
 			{
@@ -144,6 +137,22 @@ namespace UnityEngine
 			foreach (GameObject o in objects.ToArray())
 			{
 				Wake(o);
+			}
+			StartAll();
+		}
+
+		/// <summary>
+		/// Start for the running scripts that have not had it, before their first Update.
+		/// </summary>
+		static void StartAll()
+		{
+			foreach (MonoBehaviour behaviour in Running())
+			{
+				if (!behaviour.started)
+				{
+					behaviour.started = true;
+					Send(behaviour, "Start");
+				}
 			}
 		}
 
