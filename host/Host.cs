@@ -86,10 +86,9 @@ public class Host
 				CrossPlatformInput.SetButtonUp(name);
 				break;
 			case "enter":
-				Contact(words[0], Engine.objects.Find(o => o && o.active && o.tag == name && o.GetComponent<Collider>() && o.GetComponent<Collider>().enabled), "OnTriggerEnter");
-				break;
 			case "exit":
-				Contact(words[0], Engine.objects.Find(o => o && o.active && o.tag == name && o.GetComponent<Collider>() && o.GetComponent<Collider>().enabled), "OnTriggerExit");
+				GameObject trigger = Engine.objects.Find(o => o && o.active && o.tag == name && o.GetComponent<Collider>() && o.GetComponent<Collider>().enabled);
+				Contact(words[0], trigger, words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
 				break;
 			case "crash":
 				Contact(words[0], Find("ground"), "OnCollisionEnter");

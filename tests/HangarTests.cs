@@ -65,7 +65,6 @@ public class HangarTests
 	public void MissionLabelsNameTheSelectedAircraftsMissionsOrLockedAndEscapeQuits()
 	{
 		Session game = new Session();
-		string aircraft0 = game.Run("wait 5", "show");
 		Assert.Contains("missionText1: Tutorial\nmissionText2: LOCKED\nmissionText3: Landing\nmissionText4: Refuel\nmissionText5: LOCKED\nmissionText6: Manoevers", game.Setup(0) + game.Run("show"));
 		Assert.Contains("missionText1: LOCKED\nmissionText2: LOCKED", game.Run("tap back", "tap leftArrow", "tap leftArrow", "tap singleplayer", "show"));
 		Assert.Contains("quit", game.Run("key Escape"));

@@ -17,7 +17,7 @@ namespace UnityEngine
 	{
 		public const float frameTime = 0.02f;
 		public static readonly List<GameObject> objects = new List<GameObject>();
-		public static string[] levels;
+		internal static string[] levels;
 		public static string loadedLevel;
 		public static bool quit;
 		internal static string pendingLevel;
