@@ -90,6 +90,11 @@ public class FlightTests
 
 		Assert.Contains("MissionsText: Airspace warning 1.", game.Run("enter BarrierA", "show"));
 		Assert.Contains("level Level1", game.Run("enter BarrierB"));
+
+		Session refuel = new Session();
+		refuel.Setup(0);
+		refuel.Run("tap mission04", "wait 1", "enter Checkpoint", "enter CheckpointTimer", "exit CheckpointTimer", "wait 1");
+		AssertFollowing(Session.Find("stopZone04"));
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ using UnityEngine;
 public class CheckpointCollision : MonoBehaviour 
 {
 	/// <summary>
-	/// Counts checkpoints passed since Start or since the last exit from the stop zone.
+	/// Counts checkpoints passed since Start.
 	/// </summary>
 	public static int CheckpointIndex;
 	public static int mode;
@@ -209,12 +209,11 @@ public class CheckpointCollision : MonoBehaviour
 	{
 		if (other.gameObject.tag == "CheckpointTimer")
 		{
-			// Leaving the stop zone stops timing, lets a later entry restart it and resets the
-			// checkpoint count to 0.
+			// Leaving the stop zone stops timing and lets a later entry restart it; the checkpoint
+			// count stays, as the checkpoints passed are gone.
 			checkpointTimerReset = Time.time;
 			checkpointOnlyOnce = 0;
 			mode = 0;
-			CheckpointIndex = 0;
 		}
 	}
 }

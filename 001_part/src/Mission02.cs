@@ -53,8 +53,7 @@ public class Mission02 : MonoBehaviour
 		{
 			if(CheckpointCollision.CheckpointIndex < totalCheckpoints)
 			{
-				// Everything reads CheckpointCollision.CheckpointIndex fresh each frame, so a
-				// reset to 0 on leaving a stop zone targets the first checkpoint again.
+				// Everything reads CheckpointCollision.CheckpointIndex fresh each frame.
 				activeCheckpointCollider = checkpoints[CheckpointCollision.CheckpointIndex].GetComponent<BoxCollider>();
 				currentCheckpointActive.transform.position = new Vector3(checkpoints[CheckpointCollision.CheckpointIndex].transform.position.x, checkpoints[CheckpointCollision.CheckpointIndex].transform.position.y + 200, checkpoints[CheckpointCollision.CheckpointIndex].transform.position.z);				
 				activeCheckpointTransform = checkpoints[CheckpointCollision.CheckpointIndex].GetComponent<Transform>();

@@ -603,7 +603,7 @@ public class WarehouseGUI : UnityEngine.MonoBehaviour
 								UnityEngine.Application.LoadLevel("Level1");
 							}
 						}
-						if (mission46.HitTest(touch.position))
+						if (mission46.active && mission46.HitTest(touch.position))
 						{
 							if (touch.phase == UnityEngine.TouchPhase.Began)
 							{
