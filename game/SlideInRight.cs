@@ -20,7 +20,7 @@ public class SlideInRight : MonoBehaviour
 		transform.position = position;
 	}
 
-	public virtual void ShowTitle(object aircraftIndex)
+	public virtual void ShowTitle(object aircraftTitle)
 	{
 		Vector3 position = transform.position;
 		position.x = 2;

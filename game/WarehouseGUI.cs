@@ -654,7 +654,7 @@ public class WarehouseGUI : UnityEngine.MonoBehaviour
 		PadlockIsland.active = false;
 	}
 
-	public virtual void ShowTitle(object aircaftTitle)
+	public virtual void ShowTitle(object aircraftTitle)
 	{
 		int i = 0;
 		while (i < aircraftTitles.Length)
@@ -665,32 +665,31 @@ public class WarehouseGUI : UnityEngine.MonoBehaviour
 			UnityEngine.MonoBehaviour.print("i: " + i);
 			i++;
 		}
-		object obj = aircaftTitle;
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft1"))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft1"))
 		{
 			aircraftTitles[0].active = true;
 			aircraftSpecs[0].active = true;
 			currentAircraft = 0;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft2"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft2"))
 		{
 			aircraftTitles[1].active = true;
 			aircraftSpecs[1].active = true;
 			currentAircraft = 1;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft3"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft3"))
 		{
 			aircraftTitles[2].active = true;
 			aircraftSpecs[2].active = true;
 			currentAircraft = 2;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft4"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft4"))
 		{
 			aircraftTitles[3].active = true;
 			aircraftSpecs[3].active = true;
 			currentAircraft = 3;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft5"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft5"))
 		{
 			aircraftTitles[4].active = true;
 			aircraftSpecs[4].active = true;

@@ -10,26 +10,25 @@ public class WarehouseLight : UnityEngine.MonoBehaviour
 	{
 	}
 
-	public virtual void ShowTitle(object aircaftTitle)
+	public virtual void ShowTitle(object aircraftTitle)
 	{
-		object obj = aircaftTitle;
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft1"))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft1"))
 		{
 			spotLight.gameObject.active = true;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft2"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft2"))
 		{
 			spotLight.gameObject.active = true;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft3"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft3"))
 		{
 			spotLight.gameObject.active = true;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft4"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft4"))
 		{
 			spotLight.gameObject.active = true;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Aircraft5"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(aircraftTitle, "Aircraft5"))
 		{
 			spotLight.gameObject.active = true;
 		}
