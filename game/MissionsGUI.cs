@@ -154,7 +154,7 @@ public class MissionsGUI : MonoBehaviour {
 			
 			// Past the deadline timerTime goes negative, and the text is left at 00:00.
 			if(timerTime >= 0){
-				timingText.text = textTime.ToString();
+				timingText.text = textTime;
 			}
 			
 			

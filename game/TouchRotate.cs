@@ -54,7 +54,7 @@ public class TouchRotate : MonoBehaviour
 		distance = 10f;
 		xSpeed = 250f;
 		ySpeed = 120f;
-		yMinLimit = 0 - 20;
+		yMinLimit = -20;
 		yMaxLimit = 80;
 		xsign = 1;
 	}

@@ -6,7 +6,7 @@ public class WarehouseCamera : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		if ((bool) rigidbody) {
+		if (rigidbody) {
 			rigidbody.freezeRotation = true;
 		}
 		aircraftIndex = 0;
@@ -27,7 +27,7 @@ public class WarehouseCamera : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((bool) cameraTarget) {
+		if (cameraTarget) {
 			if (smooth) {
 				var lookRotation = Quaternion.LookRotation(cameraTarget.position - transform.position);
 				transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * damping);
