@@ -8,10 +8,6 @@ public class CheckpointAudio : MonoBehaviour
 {
 
 	public AudioSource checkpointSound;
-	public CheckpointAudio()
-	{
-	
-	}
 	void Start()
 	{
 		checkpointSound = GameObject.FindGameObjectWithTag("CheckpointAudio").GetComponent<AudioSource>();

@@ -24,10 +24,6 @@ public class CheckpointCollision : MonoBehaviour
 	public float checkpointStayTime;
 	// Use this for initialization
 	
-	public CheckpointCollision()
-	{
-	
-	}
 	void Start () 
 	{
 		missionComplete = false;

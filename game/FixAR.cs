@@ -73,14 +73,6 @@ public class FixAR : MonoBehaviour
 		gameObject.guiTexture.pixelInset = inset;
 	}
 
-	public virtual void Main()
-	{
-	}
-
-	public FixAR()
-	{
-	}
-
 	public int texturePixelWidth;
 	public int texturePixelHeight;
 	public float uniformScale;

@@ -28,14 +28,6 @@ public class GUIStretch : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
-	public GUIStretch()
-	{
-	}
-
 	public float xpos;
 	public int scaledWidth;
 	public int scaledHeight;

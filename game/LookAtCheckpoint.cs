@@ -7,11 +7,6 @@ using UnityEngine;
 public class LookAtCheckpoint : MonoBehaviour 
 {
 
-	public LookAtCheckpoint()
-	{
-
-
-	}
 
 	// Use this for initialization
 	void Start ()

@@ -67,14 +67,6 @@ public class MenuMissions : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
-	public MenuMissions()
-	{
-	}
-
 	public UnityEngine.GUIText missionText1;
 	public UnityEngine.GUIText missionText2;
 	public UnityEngine.GUIText missionText3;

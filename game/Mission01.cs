@@ -29,11 +29,6 @@ public class Mission01 : MonoBehaviour
 	private GameObject checkpointPrefabCurrent;
 	public GameObject lookAt;
 
-	public Mission01()
-	{
-
-
-	}
 	// Use this for initialization
 	void Start() 
 	{

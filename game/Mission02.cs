@@ -20,11 +20,6 @@ public class Mission02 : MonoBehaviour
 	private GameObject checkpointPrefabCurrent;
 	public GameObject lookAt;
 	
-	public Mission02()
-	{
-		
-		
-	}
 	// Use this for initialization
 	void Start() 
 	{

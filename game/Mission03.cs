@@ -20,11 +20,6 @@ public class Mission03 : MonoBehaviour
 	private GameObject checkpointPrefabCurrent;
 	public GameObject lookAt;
 	
-	public Mission03()
-	{
-		
-		
-	}
 	// Use this for initialization
 	void Start() 
 	{

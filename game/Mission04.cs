@@ -19,11 +19,6 @@ public class Mission04 : MonoBehaviour
 	private GameObject checkpointPrefabCurrent;
 	public GameObject lookAt;
 	
-	public Mission04()
-	{
-		
-		
-	}
 	// Use this for initialization
 	void Start() 
 	{

@@ -31,13 +31,5 @@ public class SlideInLeft : MonoBehaviour
 		transform.position = position;
 	}
 
-	public virtual void Main()
-	{
-	}
-
-	public SlideInLeft()
-	{
-	}
-
 	public UnityEngine.Vector3 targetPos;
 }

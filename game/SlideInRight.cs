@@ -27,13 +27,5 @@ public class SlideInRight : MonoBehaviour
 		transform.position = position;
 	}
 
-	public virtual void Main()
-	{
-	}
-
-	public SlideInRight()
-	{
-	}
-
 	public UnityEngine.Vector3 targetPos;
 }

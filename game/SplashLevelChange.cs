@@ -14,12 +14,4 @@ public class SplashLevelChange : MonoBehaviour
 			Application.LoadLevel(1);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	public SplashLevelChange()
-	{
-	}
 }

@@ -45,10 +45,6 @@ public class TouchRotate : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
 	public TouchRotate()
 	{
 		distance = 10f;

@@ -37,10 +37,6 @@ public class WarehouseCamera : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
 	public WarehouseCamera()
 	{
 		damping = 10f;

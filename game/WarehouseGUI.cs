@@ -710,8 +710,4 @@ public class WarehouseGUI : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.SetInt("ChosenAircraftIndex", currentAircraft);
 	}
 
-	public virtual void Main()
-	{
-	}
-
 }

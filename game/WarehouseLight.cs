@@ -34,8 +34,4 @@ public class WarehouseLight : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
-
 }
